@@ -53,9 +53,9 @@ public class DataModelTests : IDisposable
     public void GeneTermLineAndSubstitutionOrder()
     {
         // The gene term line only leaves its header, a '*' substitution is never applied, and
-        // the first matching substitution wins.
+        // the first matching substitution wins, also over a later rule with the same source text.
         DataModel dm = model("data.txt",
-            new String[] { "gene", "A*<=>x", "AC<=>1", "A<=>2" },
+            new String[] { "gene", "A*<=>x", "AC<=>1", "A<=>2", "A<=>3" },
             "gene", "A*", "ACG");
         dm.process();
 

@@ -76,8 +76,8 @@ namespace SequenceCleaner.Data {
         }
 
         /// <summary>
-        /// The first non-comment line becomes the gene term and is also parsed as a rule. Lines
-        /// with "&lt;=&gt;" are substitutions, all others are lines to drop.
+        /// The first non-blank, non-comment line becomes the gene term and is also parsed as a rule.
+        /// Lines with "&lt;=&gt;" are substitutions, all others are lines to drop.
         /// </summary>
         public void readConfigFile() {
             bool front_flag = false;
@@ -91,7 +91,7 @@ namespace SequenceCleaner.Data {
                     while ((str = c_sr.ReadLine()) != null) {
                         if (!str.StartsWith("#"))
                         {
-                            if (front_flag == false) {
+                            if (front_flag == false && str != string.Empty) {
                                 front_flag = true;
                                 gene_term = str;
                             }
@@ -110,9 +110,8 @@ namespace SequenceCleaner.Data {
                                 }
                                 else
                                 {
-                                    // A repeated source text throws ArgumentException from the
-                                    // dictionary before the lists are touched.
-                                    replace_dic.Add(word[0], word[1]);
+                                    // A repeated source text keeps both rules; the first still wins.
+                                    replace_dic[word[0]] = word[1];
                                     replace_list_from.Add(word[0]);
                                     replace_list_to.Add(word[1]);
                                 }
@@ -217,12 +216,12 @@ namespace SequenceCleaner.Data {
                 if (str.Equals(remove_list[i])) {
                     return true;
                 }
-                // For a '*' rule, only the text before the first '*' is checked, as a substring
-                // anywhere in the line. "ab*" drops any line containing "ab".
+                // For a '*' rule, only the text before the first '*' after any leading '*' is
+                // checked, as a substring anywhere in the line. "ab*" drops any line containing "ab".
                 if (remove_list[i].Contains('*'))
                 {
                     string s = remove_list[i];
-                    string[] token = s.Split(new Char[] {'*'});
+                    string[] token = s.TrimStart('*').Split(new Char[] {'*'});
                     if (str.Contains(token[0]))
                     {
                         return true;
