@@ -45,19 +45,19 @@ namespace SequenceCleaner.Data {
             if (outFileName == null || outFileName.Equals(string.Empty))
             {
                 String path = getSourceFileName();
-                String[] sl = path.Split(new Char[]{'\\'});
-                String fn = sl[sl.Length - 1];
+                String[] path_parts = path.Split(new Char[]{'\\'});
+                String fn = path_parts[path_parts.Length - 1];
                 // Only the first two dot-separated parts survive: "a.b.txt" becomes "a_cleaned.b",
                 // dropping ".txt".
-                String[] dovn = fn.Split(new Char[] { '.' });
-                String new_fn = dovn.Length > 1 ? dovn[0] + "_cleaned." + dovn[1] : fn + "_cleaned";
-                sl[sl.Length - 1] = new_fn;
+                String[] fn_parts = fn.Split(new Char[] { '.' });
+                String new_fn = fn_parts.Length > 1 ? fn_parts[0] + "_cleaned." + fn_parts[1] : fn + "_cleaned";
+                path_parts[path_parts.Length - 1] = new_fn;
                 new_fn = string.Empty;
-                for (int i = 0; i < sl.Length - 1; i++)
+                for (int i = 0; i < path_parts.Length - 1; i++)
                 {
-                    new_fn = new_fn + sl[i] + "\\";
+                    new_fn = new_fn + path_parts[i] + "\\";
                 }
-                new_fn = new_fn + sl[sl.Length - 1];
+                new_fn = new_fn + path_parts[path_parts.Length - 1];
                 outFileName = new_fn;
             }
             return outFileName;
