@@ -106,7 +106,6 @@ namespace SequenceCleaner.Data {
                                 // any list.
                                 if (word[0].Contains('*'))
                                 {
-                                    int idx = word[0].IndexOf('*');
                                 }
                                 else
                                 {
